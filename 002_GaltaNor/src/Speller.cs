@@ -1,0 +1,155 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections.Specialized;
+
+namespace GaltaNor
+{
+	public class Speller:IDisposable
+	{
+		#region attributi
+		unsafe void* spellChecker;
+		string lastError;
+		#endregion
+
+		#region costruttore/distruttore e helpers costruiti a mano
+
+		unsafe public Speller(System.Collections.Specialized.StringDictionary parametri)
+		{
+			spellChecker=(void*)0;
+			lastError="";
+			void* sc=UnmanagedFunctions.new_aspell_config();
+			// Each key is an Aspell option name passed through unchanged. When a key is absent,
+			// the default shown in the else branch applies.
+			if (parametri.ContainsKey("data-dir"))
+				UnmanagedFunctions.aspell_config_replace(sc,"data-dir",(string)parametri["data-dir"]);
+			else
+				UnmanagedFunctions.aspell_config_replace(sc,"data-dir",System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)+@"\data");	
+			if (parametri.ContainsKey("master"))
+				UnmanagedFunctions.aspell_config_replace(sc,"master",(string)parametri["master"]);
+			else
+				UnmanagedFunctions.aspell_config_replace(sc,"master","friulian");
+			if (parametri.ContainsKey("dict-dir"))
+				UnmanagedFunctions.aspell_config_replace(sc,"dict-dir",(string)parametri["dict-dir"]);
+			else
+				UnmanagedFunctions.aspell_config_replace(sc,"dict-dir",System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)+@"\RalvaRex\COF\Personal\aspell.friulian.pws");	
+			if (parametri.ContainsKey("ignore"))
+				UnmanagedFunctions.aspell_config_replace(sc,"ignore",(string)parametri["ignore"]);
+			else
+				UnmanagedFunctions.aspell_config_replace(sc,"ignore","0");	
+			if (parametri.ContainsKey("personal"))
+				UnmanagedFunctions.aspell_config_replace(sc,"personal",(string)parametri["personal"]);
+			else
+				UnmanagedFunctions.aspell_config_replace(sc,"personal",System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)+@"\RalvaRex\COF\Personal\aspell.friulian.pws");	
+			if (parametri.ContainsKey("sug-mode"))
+				UnmanagedFunctions.aspell_config_replace(sc,"sug-mode",(string)parametri["sug-mode"]);
+			else
+				UnmanagedFunctions.aspell_config_replace(sc,"sug-mode","fast");	
+			// The native call returns an error-or-speller object, so its error number is checked
+			// before converting it. On failure spellChecker stays null, the message is kept in
+			// lastError and the constructor does not throw.
+			void* possible_err=UnmanagedFunctions.new_aspell_speller(sc);
+			uint err=UnmanagedFunctions.aspell_error_number(possible_err);
+			if (err!=0)
+			{
+				lastError=new string(UnmanagedFunctions.aspell_error_message(possible_err));
+			}
+			else
+			{
+				spellChecker=UnmanagedFunctions.to_aspell_speller(possible_err);
+				lastError="";
+			}
+			if (lastError!="")
+				Console.WriteLine(lastError);
+			// Runs on both the success and failure paths, so the config is freed either way.
+			UnmanagedFunctions.delete_aspell_config(sc);
+		}
+
+		unsafe void ReleaseSpeller()
+		{
+			UnmanagedFunctions.delete_aspell_speller(spellChecker);
+		}
+
+		unsafe public void AddToPersonal(string parola)
+		{
+			int er=UnmanagedFunctions.aspell_speller_add_to_personal(spellChecker,parola,parola.Length);
+			if (er==0)
+				throw new Exception("Impossibile aggiungere la parola al dizionario!");
+			// Adding only changes the in-memory list. Saving writes it to the personal file
+			// configured above.
+			er=UnmanagedFunctions.aspell_speller_save_all_word_lists(spellChecker);
+			if (er!=0)
+				throw new Exception("Impossibile salvare i dizionari!");
+		}
+
+		unsafe public void AddToSession(string parola)
+		{
+			// Session words are never saved and last only as long as this speller.
+			UnmanagedFunctions.aspell_speller_add_to_session(spellChecker,parola,parola.Length);	
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		unsafe public bool Check(string parola)
+		{			
+			// Only an exact 1 counts as correct. Any other value reads as misspelled.
+			return (1==UnmanagedFunctions.aspell_speller_check(spellChecker,parola,parola.Length));
+		}
+
+		public string GetLastError()
+		{
+			return lastError;
+		}
+
+		unsafe public StringCollection Suggestions(string s)
+		{
+			StringCollection ris=new StringCollection();
+			string pippo;
+
+			void* possibilita=UnmanagedFunctions.aspell_speller_suggest(spellChecker,s,s.Length);
+			if (possibilita!=(void*)0)
+			{
+				void* elementi=UnmanagedFunctions.aspell_word_list_elements(possibilita);
+				try
+				{
+					while(true)
+					{
+						// An empty string marks the end of the enumeration.
+						pippo=new string(UnmanagedFunctions.aspell_string_enumeration_next(elementi));
+						if (pippo!="") 
+							ris.Add(pippo);
+						else
+							break;
+					}
+				}
+				catch(Exception e)
+				{
+					Console.WriteLine(e.StackTrace,e.Message);
+				}
+				// Only the enumeration is freed here, because the suggestion list itself belongs
+				// to the speller.
+				UnmanagedFunctions.delete_aspell_string_enumeration(elementi);
+				return ris;
+			}
+			else
+				return ris;
+		}
+
+		#endregion
+
+		#region implementazione Dispose
+
+		unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+		{
+			if (disposing)
+			{
+				UnmanagedFunctions.delete_aspell_speller(spellChecker);
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+	}
+}
