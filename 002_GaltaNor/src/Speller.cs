@@ -31,7 +31,7 @@ namespace GaltaNor
 			if (parametri.ContainsKey("dict-dir"))
 				UnmanagedFunctions.aspell_config_replace(sc,"dict-dir",(string)parametri["dict-dir"]);
 			else
-				UnmanagedFunctions.aspell_config_replace(sc,"dict-dir",System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)+@"\RalvaRex\COF\Personal\aspell.friulian.pws");	
+				UnmanagedFunctions.aspell_config_replace(sc,"dict-dir",System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)+@"\dict");	
 			if (parametri.ContainsKey("ignore"))
 				UnmanagedFunctions.aspell_config_replace(sc,"ignore",(string)parametri["ignore"]);
 			else
@@ -77,7 +77,7 @@ namespace GaltaNor
 			// Adding only changes the in-memory list. Saving writes it to the personal file
 			// configured above.
 			er=UnmanagedFunctions.aspell_speller_save_all_word_lists(spellChecker);
-			if (er!=0)
+			if (er==0)
 				throw new Exception("Impossibile salvare i dizionari!");
 		}
 
