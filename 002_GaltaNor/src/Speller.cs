@@ -52,6 +52,7 @@ namespace GaltaNor
 			if (err!=0)
 			{
 				lastError=new string(UnmanagedFunctions.aspell_error_message(possible_err));
+				UnmanagedFunctions.delete_aspell_can_have_error(possible_err);
 			}
 			else
 			{

@@ -67,6 +67,8 @@ namespace GaltaNor
 		[DllImport(libreria)]
 		public static extern void delete_aspell_config(void* config);
 		[DllImport(libreria)]
+		public static extern void delete_aspell_can_have_error(void* errore);
+		[DllImport(libreria)]
 		public static extern void delete_aspell_speller(void* speller);
 		[DllImport(libreria)]
 		public static extern int aspell_speller_save_all_word_lists(void* speller);
