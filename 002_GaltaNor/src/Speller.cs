@@ -103,7 +103,7 @@ namespace GaltaNor
 		unsafe public StringCollection Suggestions(string s)
 		{
 			StringCollection ris=new StringCollection();
-			string pippo;
+			string suggerimento;
 
 			void* possibilita=UnmanagedFunctions.aspell_speller_suggest(spellChecker,s,s.Length);
 			if (possibilita!=(void*)0)
@@ -114,9 +114,9 @@ namespace GaltaNor
 					while(true)
 					{
 						// An empty string marks the end of the enumeration.
-						pippo=new string(UnmanagedFunctions.aspell_string_enumeration_next(elementi));
-						if (pippo!="") 
-							ris.Add(pippo);
+						suggerimento=new string(UnmanagedFunctions.aspell_string_enumeration_next(elementi));
+						if (suggerimento!="") 
+							ris.Add(suggerimento);
 						else
 							break;
 					}
