@@ -15,33 +15,33 @@ namespace GaltaNor
 
 		unsafe public Speller(System.Collections.Specialized.StringDictionary parametri)
 		{
-			spellChecker=(void*)0;
+			spellChecker=null;
 			lastError="";
 			void* sc=UnmanagedFunctions.new_aspell_config();
 			// Each key is an Aspell option name passed through unchanged. When a key is absent,
 			// the default shown in the else branch applies.
 			if (parametri.ContainsKey("data-dir"))
-				UnmanagedFunctions.aspell_config_replace(sc,"data-dir",(string)parametri["data-dir"]);
+				UnmanagedFunctions.aspell_config_replace(sc,"data-dir",parametri["data-dir"]);
 			else
 				UnmanagedFunctions.aspell_config_replace(sc,"data-dir",System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)+@"\data");	
 			if (parametri.ContainsKey("master"))
-				UnmanagedFunctions.aspell_config_replace(sc,"master",(string)parametri["master"]);
+				UnmanagedFunctions.aspell_config_replace(sc,"master",parametri["master"]);
 			else
 				UnmanagedFunctions.aspell_config_replace(sc,"master","friulian");
 			if (parametri.ContainsKey("dict-dir"))
-				UnmanagedFunctions.aspell_config_replace(sc,"dict-dir",(string)parametri["dict-dir"]);
+				UnmanagedFunctions.aspell_config_replace(sc,"dict-dir",parametri["dict-dir"]);
 			else
 				UnmanagedFunctions.aspell_config_replace(sc,"dict-dir",System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)+@"\dict");	
 			if (parametri.ContainsKey("ignore"))
-				UnmanagedFunctions.aspell_config_replace(sc,"ignore",(string)parametri["ignore"]);
+				UnmanagedFunctions.aspell_config_replace(sc,"ignore",parametri["ignore"]);
 			else
 				UnmanagedFunctions.aspell_config_replace(sc,"ignore","0");	
 			if (parametri.ContainsKey("personal"))
-				UnmanagedFunctions.aspell_config_replace(sc,"personal",(string)parametri["personal"]);
+				UnmanagedFunctions.aspell_config_replace(sc,"personal",parametri["personal"]);
 			else
 				UnmanagedFunctions.aspell_config_replace(sc,"personal",System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)+@"\RalvaRex\COF\Personal\aspell.friulian.pws");	
 			if (parametri.ContainsKey("sug-mode"))
-				UnmanagedFunctions.aspell_config_replace(sc,"sug-mode",(string)parametri["sug-mode"]);
+				UnmanagedFunctions.aspell_config_replace(sc,"sug-mode",parametri["sug-mode"]);
 			else
 				UnmanagedFunctions.aspell_config_replace(sc,"sug-mode","fast");	
 			// The native call returns an error-or-speller object, so its error number is checked
@@ -106,7 +106,7 @@ namespace GaltaNor
 			string suggerimento;
 
 			void* possibilita=UnmanagedFunctions.aspell_speller_suggest(spellChecker,s,s.Length);
-			if (possibilita!=(void*)0)
+			if (possibilita!=null)
 			{
 				void* elementi=UnmanagedFunctions.aspell_word_list_elements(possibilita);
 				try
