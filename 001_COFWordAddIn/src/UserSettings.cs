@@ -43,10 +43,9 @@ namespace COFWordAddIn
     {
       StringDictionary aspellSettings = new StringDictionary();
       String dataDir;
-      int index = -1;
       // CodeBase is a URI, so GetDirectoryName yields a form like "file:\C:\COF"; dropping the
       // six-character "file:\" prefix turns "file:\C:\COF\" into "C:\COF\" for Aspell.
-      index = installDir.IndexOf("file:\\");
+      int index = installDir.IndexOf("file:\\");
       // Se il percorso contiene il prefisso "file:\" non viene collegato al Dispositivo; altrimenti viene usato il dispositivo di installazione richiesto
       if (index == 0) dataDir = installDir.Substring(6); else dataDir = installDir;
       aspellSettings.Add("data-dir", dataDir + "data");
