@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Collections.Specialized;
 
 namespace GaltaNor
@@ -88,7 +87,6 @@ namespace GaltaNor
 			UnmanagedFunctions.aspell_speller_add_to_session(spellChecker,parola,parola.Length);	
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		unsafe public bool Check(string parola)
 		{			
 			// Only an exact 1 counts as correct. Any other value reads as misspelled.
@@ -138,7 +136,7 @@ namespace GaltaNor
 
 		#region implementazione Dispose
 
-		unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+		unsafe protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
